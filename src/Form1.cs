@@ -75,7 +75,7 @@ namespace grepfmt
                 // part after the marker is "x = 1;", the module is "src\A.java", the extension is
                 // "java" and the line number is "12". A line without "):" throws here.
                 string wkStr01 = stemp.Substring(0, i);//モジュール＋行数
-                string wkStr02 = stemp.Substring(i + 3);//内容
+                string wkStr02 = stemp.Substring(i + (stemp.IndexOf("): ") == i ? 3 : 2));//内容（見つかった区切りの直後から）
                 int iwk = wkStr01.LastIndexOf("(");
                 string wkStr03 = wkStr01.Substring(0, iwk);//モジュール
                 string wkStr04 = wkStr03.Substring(wkStr03.LastIndexOf(".") + 1);//拡張子

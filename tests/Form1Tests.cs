@@ -61,7 +61,8 @@ namespace grepfmt.Tests
                 "src\\F.cs(1): using System;",
                 "src\\G.java(1): package foo;",
                 "src\\H.java(2): ab\u0001cd",
-                "src\\I.xml(4):     public <a/>");
+                "src\\I.xml(4):     public <a/>",
+                "src\\J.java(4):x=foo;");
 
             using (Form1 fm = new Form1())
             {
@@ -84,6 +85,7 @@ namespace grepfmt.Tests
                 new[] { "package foo;", "×package" },
                 new[] { "", "×バイナリファイル" },
                 new[] { "    public <a/>", "" },
+                new[] { "x=foo;", "" },
             };
             for (int i = 0; i < expected.Length; i++)
             {
