@@ -20,8 +20,7 @@ namespace grepfmt.Tests
 
         private static string[] ReadOutput(string input)
         {
-            string output = input.Substring(0, input.LastIndexOf('.')) + "(4Excel)" + input.Substring(input.LastIndexOf('.'));
-            return File.ReadAllLines(output, Encoding.Default);
+            return File.ReadAllLines(input.Replace(".txt", "(4Excel).txt"), Encoding.Default);
         }
 
         [Fact]
