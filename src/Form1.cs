@@ -101,7 +101,7 @@ namespace grepfmt
                             int iprivate = wkStr02.IndexOf("private");
                             // A modifier at index 0 of the content is not counted, so only indented
                             // declarations are classified.
-                            if (ipublic > 0 || iprotected > 0 | iprivate > 0)
+                            if (ipublic > 0 || iprotected > 0 || iprivate > 0)
                             {
                                 int iWord = wkStr02.IndexOf("(");
                                 if (iWord > 0)
